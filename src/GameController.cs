@@ -57,9 +57,12 @@ public class GameController : MonoBehaviour {
 		if (!GameData.Instance.IsDataLoaded()) {
 			GameData.Instance.Load();
 		}
-		// The session score resets on every scene load, even when data was loaded by an earlier
+		// The session stats reset on every scene load, even when data was loaded by an earlier
 		// run.
+		GameData.Instance.SessionLog.SessionStars = 0;
+		GameData.Instance.SessionLog.IsBestScore = 0;
 		GameData.Instance.SessionLog.Score = 0;
+		GameData.Instance.SessionLog.ItemUsedNumber = 0;
 		
 		starNumberTXT.text = GameData.Instance.PlayerInfo.StarNumber.ToString();
 		scoreTXT.text = GameData.Instance.SessionLog.Score.ToString();

@@ -132,14 +132,17 @@ public class GameTests {
 	
 	[Fact]
 	public void PlayerRecordAndSessionLogReachParse() {
-		Run(Round200);
+		Run(Round200 + "restart\nspawn\nW\nhit 0\nland\n");
 		JsonElement users = JsonDocument.Parse(File.ReadAllText(Path.Combine(dir, "parse", "USERINFO.json"))).RootElement;
 		JsonProperty user = Assert.Single(users.EnumerateObject());
 		Assert.Contains("OBJECTID=" + user.Name, Prefs());
 		Assert.Equal(200, user.Value.GetProperty("BestScore").GetInt32());
 		JsonElement logs = JsonDocument.Parse(File.ReadAllText(Path.Combine(dir, "parse", "SESSIONLOG.json"))).RootElement;
-		JsonElement log = Assert.Single(logs.EnumerateObject()).Value;
-		Assert.Equal(200, log.GetProperty("Score").GetInt32());
-		Assert.Equal(2, log.GetProperty("SessionStars").GetInt32());
+		JsonElement[] log = logs.EnumerateObject().Select(p => p.Value).ToArray();
+		Assert.Equal(200, log[0].GetProperty("Score").GetInt32());
+		Assert.Equal(2, log[0].GetProperty("SessionStars").GetInt32());
+		Assert.Equal(1, log[0].GetProperty("IsBestScore").GetInt32());
+		Assert.Equal(1, log[1].GetProperty("SessionStars").GetInt32());
+		Assert.Equal(0, log[1].GetProperty("IsBestScore").GetInt32());
 	}
 }
