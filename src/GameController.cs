@@ -81,7 +81,7 @@ public class GameController : MonoBehaviour {
 	
 	public void RestartLevel() {
 		isGameOver = false;
-		Application.LoadLevel("DogeJump");
+		Application.LoadLevel(Utilities.SCENENAME_GAME);
 	}
 	
 	public void GameOver(Vector3 position) {

@@ -62,14 +62,14 @@ public class GameData {
 		PlayerInfo.OperatingSystem = SystemInfo.operatingSystem;
 		PlayerInfo.DeviceModel = SystemInfo.deviceModel;
 		// First-run defaults are 0 stars, 0 best, ads on (1), 10 items and version 0.
-		PlayerInfo.StarNumber = (uint) PlayerPrefs.GetInt("STARNUMBER", 0);
-		PlayerInfo.BestScore = (uint) PlayerPrefs.GetInt("BEST", 0);
-		PlayerInfo.HasAds = (uint) PlayerPrefs.GetInt("HASADS", 1);
-		PlayerInfo.ItemNumber = (uint) PlayerPrefs.GetInt("ITEMNUMBER", 10);
-		PlayerInfo.Version = (uint) PlayerPrefs.GetInt("VERSION", 0);
+		PlayerInfo.StarNumber = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_STARNUMBER, 0);
+		PlayerInfo.BestScore = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_BEST, 0);
+		PlayerInfo.HasAds = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_HASADS, 1);
+		PlayerInfo.ItemNumber = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_ITEMNUMBER, 10);
+		PlayerInfo.Version = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_VERSION, 0);
 		
 		// Get player object id
-		PlayerInfo.ObjectId = PlayerPrefs.GetString("OBJECTID");
+		PlayerInfo.ObjectId = PlayerPrefs.GetString(Utilities.DATAKEY_OBJECTID);
 		// No stored object id means this device has no player record yet, so one is created
 		// remotely.
 		if (string.IsNullOrEmpty(PlayerInfo.ObjectId)) {
@@ -92,12 +92,12 @@ public class GameData {
 	public void Save() {
 		// PlayerPrefs holds only int, so unsigned fields round-trip through an int cast here and
 		// in Load.
-		PlayerPrefs.SetInt("STARNUMBER", (int) PlayerInfo.StarNumber);
-		PlayerPrefs.SetInt("BEST", (int) PlayerInfo.BestScore);
-		PlayerPrefs.SetInt("HASADS", (int) PlayerInfo.HasAds);
-		PlayerPrefs.SetInt("ITEMNUMBER", (int) PlayerInfo.ItemNumber);
-		PlayerPrefs.SetInt("VERSION", (int) PlayerInfo.Version);
-		PlayerPrefs.SetString("OBJECTID", PlayerInfo.ObjectId);
+		PlayerPrefs.SetInt(Utilities.DATAKEY_STARNUMBER, (int) PlayerInfo.StarNumber);
+		PlayerPrefs.SetInt(Utilities.DATAKEY_BEST, (int) PlayerInfo.BestScore);
+		PlayerPrefs.SetInt(Utilities.DATAKEY_HASADS, (int) PlayerInfo.HasAds);
+		PlayerPrefs.SetInt(Utilities.DATAKEY_ITEMNUMBER, (int) PlayerInfo.ItemNumber);
+		PlayerPrefs.SetInt(Utilities.DATAKEY_VERSION, (int) PlayerInfo.Version);
+		PlayerPrefs.SetString(Utilities.DATAKEY_OBJECTID, PlayerInfo.ObjectId);
 		// Local values are flushed before the upload starts.
 		PlayerPrefs.Save();
 		Upload();

@@ -12,8 +12,7 @@ public static class Utilities {
 	// datakeys stored in PlayerPrefs start with DATAKEY
 	public const string DATAKEY_OBJECTID = "OBJECTID";
 	/// <summary>
-	/// GameData reads and writes these same strings as literals, so both must change together.
-	/// Renaming one leaves saved progress under the old key.
+	/// GameData reads and writes these keys. Changing one leaves saved progress under the old key.
 	/// </summary>
 	public const string DATAKEY_STARNUMBER = "STARNUMBER";
 	public const string DATAKEY_BEST = "BEST";
