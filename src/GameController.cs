@@ -60,7 +60,7 @@ public class GameController : MonoBehaviour {
 		// The session stats reset on every scene load, even when data was loaded by an earlier
 		// run.
 		GameData.Instance.SessionLog.SessionStars = 0;
-		GameData.Instance.SessionLog.IsBestScore = 0;
+		GameData.Instance.SessionLog.IsBestScore = Utilities.FALSE;
 		GameData.Instance.SessionLog.Score = 0;
 		GameData.Instance.SessionLog.ItemUsedNumber = 0;
 		
@@ -91,7 +91,7 @@ public class GameController : MonoBehaviour {
 		// Only a strictly higher score replaces the best. A tie shows no New label.
 		if (GameData.Instance.SessionLog.Score > GameData.Instance.PlayerInfo.BestScore) {
 			GameData.Instance.PlayerInfo.BestScore = GameData.Instance.SessionLog.Score;
-			GameData.Instance.SessionLog.IsBestScore = 1;
+			GameData.Instance.SessionLog.IsBestScore = Utilities.TRUE;
 			scoreBoard.EnableNewLabel();
 		}
 		

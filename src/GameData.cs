@@ -64,7 +64,7 @@ public class GameData {
 		// First-run defaults are 0 stars, 0 best, ads on (1), 10 items and version 0.
 		PlayerInfo.StarNumber = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_STARNUMBER, 0);
 		PlayerInfo.BestScore = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_BEST, 0);
-		PlayerInfo.HasAds = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_HASADS, 1);
+		PlayerInfo.HasAds = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_HASADS, Utilities.TRUE);
 		PlayerInfo.ItemNumber = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_ITEMNUMBER, 10);
 		PlayerInfo.Version = (uint) PlayerPrefs.GetInt(Utilities.DATAKEY_VERSION, 0);
 		
@@ -82,7 +82,7 @@ public class GameData {
 		this.SessionLog.DeviceUniqueIdentifier = SystemInfo.deviceUniqueIdentifier;
 		this.SessionLog.IpAddress = Network.player.ipAddress;
 		this.SessionLog.SessionStars = 0;
-		this.SessionLog.IsBestScore = 0;
+		this.SessionLog.IsBestScore = Utilities.FALSE;
 		this.SessionLog.Score = 0;
 		this.SessionLog.ItemUsedNumber = 0;
 		
