@@ -11,7 +11,7 @@ public class Resolution : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		float size = 5.0f;
-		float ratio = (float)Screen.width / (float)Screen.height;
+		float ratio = (float)Screen.width / Screen.height;
 		Debug.Log(ratio);
 		// Matches portrait ratios within 0.01: 3:4 is 0.75, 9:16 is 0.5625 and 2:3 is about 0.667.
 		// Any other ratio keeps size 5.

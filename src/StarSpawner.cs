@@ -17,12 +17,10 @@ public class StarSpawner : MonoBehaviour {
 		// The pool of starCount stars is built once and hidden. SpawnStars repositions and reuses
 		// the same objects.
 		stars = new GameObject[starCount];
-		int randh = 0;
 		for (int i = 0; i < starCount; ++i) {
 			// The integer Range excludes maxWidth, so columns run 0 to maxWidth-1. With the
 			// defaults, column 2 and row 3 sit at offset (10, 15).
-			randh = Random.Range(0, maxWidth);
-			Vector3 pos = new Vector3((float)randh * spacingX + transform.position.x, (float)i * spacingY + transform.position.y, 0.0f);
+			Vector3 pos = new Vector3(Random.Range(0, maxWidth) * spacingX + transform.position.x, i * spacingY + transform.position.y, 0.0f);
 			GameObject obj = Instantiate(prefab, pos, Quaternion.identity) as GameObject;
 			obj.SetActive(false);
             obj.transform.localScale = scale * scaleFactor;
@@ -36,10 +34,8 @@ public class StarSpawner : MonoBehaviour {
 	}
 	
 	public void SpawnStars() {
-		int randh = 0;
 		for (int i = 0; i < starCount; ++i) {
-			randh = Random.Range(0, maxWidth);
-			Vector3 pos = new Vector3((float)randh * spacingX + transform.position.x, (float)i * spacingY + transform.position.y, 0.0f);
+			Vector3 pos = new Vector3(Random.Range(0, maxWidth) * spacingX + transform.position.x, i * spacingY + transform.position.y, 0.0f);
             stars[i].transform.position = pos;
 			stars[i].transform.localScale = scale * scaleFactor;
 			stars[i].SetActive(true);
